@@ -1,6 +1,7 @@
 namespace Sytazo.GurnetUI.Controls;
 
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Media;
 
 /// <summary>
