@@ -135,7 +135,7 @@ namespace Sytazo.GurnetUI.Controls
             nameof(ItemsCount),
             typeof(int),
             typeof(AudioPeakBox),
-            new PropertyMetadata(1),
+            new PropertyMetadata(1, ItemsCountChangedCallback),
             ValidateItemsCountValueCallback);
 
         /// <summary>
@@ -145,6 +145,20 @@ namespace Sytazo.GurnetUI.Controls
         private static bool ValidateItemsCountValueCallback(object value)
         {
             return (int)value > 0;
+        }
+
+        /// <summary>
+        /// Once the template is applied, a new count resizes the grid and redraws the peak.
+        /// </summary>
+        private static void ItemsCountChangedCallback(DependencyObject obj, DependencyPropertyChangedEventArgs e)
+        {
+            if (obj is not AudioPeakBox own)
+            {
+                return;
+            }
+
+            own.UpdateItemsHost(own.ItemsHost);
+            own.UpdateItems(own.ItemsHost, own.AudioPeak);
         }
 
         /// <summary>
@@ -173,11 +187,10 @@ namespace Sytazo.GurnetUI.Controls
             }
 
             var newValue = (float)e.NewValue;
-            var oldValue = (float)e.OldValue;
 
             // Values outside 0 to 1 are ignored rather than clamped, and the meter keeps its last
-            // state. A change under 0.01 from the previous property value is not redrawn.
-            if (newValue < 0 || newValue > 1 || Math.Abs(newValue - oldValue) < 0.01)
+            // state. A change under 0.01 from the last drawn peak is not redrawn.
+            if (newValue < 0 || newValue > 1 || Math.Abs(newValue - own._lastDrawnPeak) < 0.01)
             {
                 return;
             }
@@ -204,6 +217,11 @@ namespace Sytazo.GurnetUI.Controls
 
         private Grid? OriginalItem => GetTemplateChild(PartOriginalItem) as Grid;
 
+        /// <summary>
+        /// The peak that UpdateItems last drew, against which a new peak is compared.
+        /// </summary>
+        private float _lastDrawnPeak;
+
         static AudioPeakBox()
         {
             DefaultStyleKeyProperty.OverrideMetadata(
@@ -228,13 +246,16 @@ namespace Sytazo.GurnetUI.Controls
 
         private void UpdateItems(UniformGrid? itemsHost, float audioPeak)
         {
-            if (itemsHost is null)
+            // A peak outside 0 to 1, set before the template was applied, is ignored here too.
+            if (itemsHost is null || audioPeak < 0 || audioPeak > 1)
             {
                 return;
             }
 
+            _lastDrawnPeak = audioPeak;
+
             // Grid cells plus the original item. After UpdateItemsHost this equals ItemsCount.
-            var itemCount = Orientation == Orientation.Horizontal ? itemsHost.Columns + 1 : itemsHost.Rows + 1;
+            var itemCount = itemsHost.Children.Count + 1;
             // Number of lit segments, truncated. With ItemsCount 10 and peak 0.57 this is 5: the
             // original item and the first 4 grid cells.
             var indexMax = (int)(itemCount * audioPeak);
