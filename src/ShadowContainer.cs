@@ -244,8 +244,9 @@ namespace Sytazo.GurnetUI.Controls
                     var viewboxWidth = originalWidthLengths[horizontalIndex + 3];
                     var viewboxHeight = originalHeightLengths[verticalIndex + 3];
 
-                    // A slice with no size in the image has nothing to copy.
-                    if (Math.Abs(viewboxWidth) < AlmostZero || Math.Abs(viewboxHeight) < AlmostZero)
+                    // A slice with no size in the image has nothing to copy, nor has a middle slice
+                    // of an image smaller than its two corner slices, whose length is negative.
+                    if (viewboxWidth < AlmostZero || viewboxHeight < AlmostZero)
                     {
                         continue;
                     }
