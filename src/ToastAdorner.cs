@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -74,12 +75,11 @@ internal class ToastAdorner : Adorner
     }
 
     /// <summary>
-    /// Only top-area toasts are unsubscribed here; bottom-area toasts are cleared with their
-    /// handlers still attached.
+    /// Toasts in both areas are unsubscribed before both are cleared.
     /// </summary>
     public void CloseAllToasts()
     {
-        foreach (UIElement item in _topArea.Children)
+        foreach (UIElement item in _topArea.Children.Cast<UIElement>().Concat(_bottomArea.Children.Cast<UIElement>()))
         {
             if (item is Toast toast)
             {

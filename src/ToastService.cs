@@ -162,6 +162,10 @@ public class ToastService : IDisposable
 
     public void CloseToasts(UIElement adornedElement)
     {
+        // Dropping the element from tracking first lets the timer stop once nothing remains, even
+        // when the element has left the visual tree and has no adorner layer.
+        _toastAdorners.TryRemove(adornedElement, out _);
+
         AdornerLayer? adornerLayer = AdornerLayer.GetAdornerLayer(adornedElement);
 
         if (adornerLayer == null)
@@ -185,11 +189,7 @@ public class ToastService : IDisposable
 
             toastAdorner.CloseAllToasts();
 
-            // Removing the adorner and dropping it from tracking lets the timer stop once nothing
-            // remains.
             adornerLayer.Remove(adorner);
-
-            _toastAdorners.TryRemove(adornedElement, out _);
         }
     }
 
