@@ -177,9 +177,9 @@ namespace Sytazo.GurnetUI.Controls
             nameof(AudioPeak),
             typeof(float),
             typeof(AudioPeakBox),
-            new PropertyMetadata(0f, PropertyChangedCallback));
+            new PropertyMetadata(0f, AudioPeakChangedCallback));
 
-        private static void PropertyChangedCallback(DependencyObject obj, DependencyPropertyChangedEventArgs e)
+        private static void AudioPeakChangedCallback(DependencyObject obj, DependencyPropertyChangedEventArgs e)
         {
             if (obj is not AudioPeakBox own)
             {

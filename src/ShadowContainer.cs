@@ -205,19 +205,19 @@ namespace Sytazo.GurnetUI.Controls
 
             // The corner slices grow with the largest corner radius, never below 4, so a rounded
             // corner is copied from the image without scaling.
-            var maxEdge = Math.Max(Math.Max(CornerRadius.TopLeft, CornerRadius.TopRight), Math.Max(CornerRadius.BottomLeft, CornerRadius.BottomRight));
-            if (maxEdge < 4)
+            var cornerSize = Math.Max(Math.Max(CornerRadius.TopLeft, CornerRadius.TopRight), Math.Max(CornerRadius.BottomLeft, CornerRadius.BottomRight));
+            if (cornerSize < 4)
             {
-                maxEdge = 4;
+                cornerSize = 4;
             }
 
             // Smallest size that fits both corner slices. With Edge 10 on each side and a largest
             // radius of 6, the width must be at least 10 + 10 + 12 = 32. Below that nothing is
             // drawn, not even the hit-test fill.
-            var horizontalEdgeDouble = Edge.Left + Edge.Right + maxEdge * 2;
-            var verticalEdgeDouble = Edge.Top + Edge.Bottom + maxEdge * 2;
+            var minimumWidth = Edge.Left + Edge.Right + cornerSize * 2;
+            var minimumHeight = Edge.Top + Edge.Bottom + cornerSize * 2;
 
-            if (ActualWidth < horizontalEdgeDouble || ActualHeight < verticalEdgeDouble)
+            if (ActualWidth < minimumWidth || ActualHeight < minimumHeight)
             {
                 return;
             }
@@ -228,10 +228,10 @@ namespace Sytazo.GurnetUI.Controls
 
             // Each array holds three slice starts followed by three slice lengths. The first two
             // arrays measure the image and the last two measure the element.
-            var originalWidthLengths = GetLengths(ShadowImage.Width, Edge.Left + maxEdge, Edge.Right + maxEdge);
-            var originalHeightLengths = GetLengths(ShadowImage.Height, Edge.Top + maxEdge, Edge.Bottom + maxEdge);
-            var actualWidthLengths = GetLengths(ActualWidth, Edge.Left + maxEdge, Edge.Right + maxEdge);
-            var actualHeightLengths = GetLengths(ActualHeight, Edge.Top + maxEdge, Edge.Bottom + maxEdge);
+            var originalWidthLengths = GetLengths(ShadowImage.Width, Edge.Left + cornerSize, Edge.Right + cornerSize);
+            var originalHeightLengths = GetLengths(ShadowImage.Height, Edge.Top + cornerSize, Edge.Bottom + cornerSize);
+            var actualWidthLengths = GetLengths(ActualWidth, Edge.Left + cornerSize, Edge.Right + cornerSize);
+            var actualHeightLengths = GetLengths(ActualHeight, Edge.Top + cornerSize, Edge.Bottom + cornerSize);
 
             // Guidelines at the three slice starts snap each boundary to device pixels, so
             // neighbouring slices meet without seams. The set is popped after the loop.

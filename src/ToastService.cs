@@ -210,11 +210,11 @@ public class ToastService : IDisposable
     /// </summary>
     private void TickTimerOnElapsed(object sender, ElapsedEventArgs e)
     {
-        KeyValuePair<UIElement, ToastAdorner>[] keyValuePairArr = _toastAdorners.ToArray();
+        KeyValuePair<UIElement, ToastAdorner>[] snapshot = _toastAdorners.ToArray();
 
-        for (int i = 0; i < keyValuePairArr.Length; i++)
+        for (int i = 0; i < snapshot.Length; i++)
         {
-            KeyValuePair<UIElement, ToastAdorner> pair = keyValuePairArr[i];
+            KeyValuePair<UIElement, ToastAdorner> pair = snapshot[i];
             UIElement uiElement = pair.Key;
 
             uiElement.Dispatcher.InvokeAsync(() =>
