@@ -29,8 +29,4 @@ public class FontForegroundBox : Control
         // its own.
         DefaultStyleKeyProperty.OverrideMetadata(typeof(FontForegroundBox), new FrameworkPropertyMetadata(typeof(FontForegroundBox)));
     }
-
-    public FontForegroundBox()
-    {
-    }
 }

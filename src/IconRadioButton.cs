@@ -59,28 +59,28 @@ namespace Sytazo.GurnetUI.Controls
         {
             // The value lives in the shared property, so setting IconButton.FillProperty on this
             // instance changes what this getter returns.
-            get => ((Brush)GetValue(FillProperty));
+            get => (Brush)GetValue(FillProperty);
             set => SetValue(FillProperty, value);
         }
 
         //鼠标移动到这个行为上属性
         public Brush HoverFill
         {
-            get => ((Brush)GetValue(HoverFillProperty));
+            get => (Brush)GetValue(HoverFillProperty);
             set => SetValue(HoverFillProperty, value);
         }
 
         //按下后的属性
         public Brush PressedFill
         {
-            get => ((Brush)GetValue(PressedFillProperty));
+            get => (Brush)GetValue(PressedFillProperty);
             set => SetValue(PressedFillProperty, value);
         }
 
         //不可用
         public Brush DisabledFill
         {
-            get => ((Brush)GetValue(DisabledFillProperty));
+            get => (Brush)GetValue(DisabledFillProperty);
             set => SetValue(DisabledFillProperty, value);
         }
 
@@ -89,21 +89,21 @@ namespace Sytazo.GurnetUI.Controls
         {
             // The checked brushes come from IconToggleButton, not IconButton, so checked and
             // unchecked looks are set independently of each other.
-            get => ((Brush)GetValue(CheckedFillProperty));
+            get => (Brush)GetValue(CheckedFillProperty);
             set => SetValue(CheckedFillProperty, value);
         }
 
         //激活（鼠标移动到这个行为上）
         public Brush CheckedHoverFill
         {
-            get => ((Brush)GetValue(CheckedHoverFillProperty));
+            get => (Brush)GetValue(CheckedHoverFillProperty);
             set => SetValue(CheckedHoverFillProperty, value);
         }
 
         //激活（不可用）
         public Brush CheckedDisabledFill
         {
-            get => ((Brush)GetValue(CheckedDisabledFillProperty));
+            get => (Brush)GetValue(CheckedDisabledFillProperty);
             set => SetValue(CheckedDisabledFillProperty, value);
         }
 
@@ -113,49 +113,49 @@ namespace Sytazo.GurnetUI.Controls
             // Geometry properties give the shape for each state, and Brush properties give its
             // paint. An unset reference value comes back as null, and the cast does not fail on
             // null.
-            get => ((Geometry)GetValue(DataProperty));
+            get => (Geometry)GetValue(DataProperty);
             set => SetValue(DataProperty, value);
         }
 
         //鼠标移动到这个行为上图象
         public Geometry HoverData
         {
-            get => ((Geometry)GetValue(HoverDataProperty));
+            get => (Geometry)GetValue(HoverDataProperty);
             set => SetValue(HoverDataProperty, value);
         }
 
         //按下后的图象
         public Geometry PressedData
         {
-            get => ((Geometry)GetValue(PressedDataProperty));
+            get => (Geometry)GetValue(PressedDataProperty);
             set => SetValue(PressedDataProperty, value);
         }
 
         //当控件为不可用时显示的图象
         public Geometry DisabledData
         {
-            get => ((Geometry)GetValue(DisabledDataProperty));
+            get => (Geometry)GetValue(DisabledDataProperty);
             set => SetValue(DisabledDataProperty, value);
         }
 
         //ImageButton被激活正常状态，前景图象
         public Geometry CheckedData
         {
-            get => ((Geometry)GetValue(CheckedDataProperty));
+            get => (Geometry)GetValue(CheckedDataProperty);
             set => SetValue(CheckedDataProperty, value);
         }
 
         //ImageButton被激活，并鼠标移动到这个行为上，前景图象。当激活后，就直接使用激活前景图象来表示了，无再使用正常状态的Data属性
         public Geometry CheckedHoverData
         {
-            get => ((Geometry)GetValue(CheckedHoverDataProperty));
+            get => (Geometry)GetValue(CheckedHoverDataProperty);
             set => SetValue(CheckedHoverDataProperty, value);
         }
 
         //ImageButton被激活，并不可用，前景图象。当激活后，就直接使用激活前景图象来表示了，无再使用正常状态的Data属性
         public Geometry CheckedDisabledData
         {
-            get => ((Geometry)GetValue(CheckedDisabledDataProperty));
+            get => (Geometry)GetValue(CheckedDisabledDataProperty);
             set => SetValue(CheckedDisabledDataProperty, value);
         }
         #endregion

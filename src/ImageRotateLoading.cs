@@ -12,11 +12,6 @@ namespace Sytazo.GurnetUI.Controls
     /// </summary>
     public class ImageRotateLoading : Control
     {
-        public ImageRotateLoading()
-        {
-
-        }
-
         /// <summary>
         /// Defaults to true, so a new instance counts as active until it is set to false.
         /// </summary>

@@ -54,8 +54,6 @@ public class ImageToggleButton : ImageToggleButtonBase
         DefaultStyleKeyProperty.OverrideMetadata(typeof(ImageToggleButton), new FrameworkPropertyMetadata(typeof(ImageToggleButton)));
     }
 
-    public ImageToggleButton() { }
-
     /// <summary>
     /// 普通状态下的图片原图
     /// </summary>
